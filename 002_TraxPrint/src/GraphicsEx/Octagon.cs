@@ -161,6 +161,8 @@ namespace GraphicsEx
 		/// <param name="rectangle">Rectangle size</param>
 		public void DrawOctagon(Pen pen, RectangleF rectangle)
 		{
+			GetPolygonPoints(rectangle.X, rectangle.Y , rectangle.Width, rectangle.Height);
+			m_Graphics.DrawPolygon(pen, OctagonPoints);
 		}
  
 		/// <summary>
@@ -170,6 +172,8 @@ namespace GraphicsEx
 		/// <param name="rectangle">Rectangle size</param>
 		public void DrawOctagon(Pen pen, Rectangle rectangle)
 		{
+			GetPolygonPoints(rectangle.X, rectangle.Y , rectangle.Width, rectangle.Height);
+			m_Graphics.DrawPolygon(pen, OctagonPoints);
 		}
  
 		/// <summary>
@@ -182,6 +186,8 @@ namespace GraphicsEx
 		/// <param name="height">Rectangle Height</param>
 		public void DrawOctagon(Pen pen, float x, float y , float width, float height)
 		{
+			GetPolygonPoints(x, y , width, height);
+			m_Graphics.DrawPolygon(pen, OctagonPoints);
 		}
 
 		/// <summary>
@@ -194,6 +200,8 @@ namespace GraphicsEx
 		/// <param name="height">Rectangle Height</param>
 		public void DrawOctagon(Pen pen, int x, int y , int width, int height)
 		{
+			GetPolygonPoints(x, y , width, height);
+			m_Graphics.DrawPolygon(pen, OctagonPoints);
 		}
 		#region IDisposable Support
 
