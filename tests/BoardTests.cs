@@ -32,6 +32,13 @@ public class BoardTests
 		new GraphicsEx.Octagon(g).DrawOctagon(new Pen(Color.Black, 4), 0f, 0, 40, 40);
 		Assert.True(isBlack(bmp, 20, 1));
 		Assert.False(isBlack(bmp, 20, 20));
+
+		//an octagon away from the origin stays in its own rectangle
+		g.Clear(Color.White);
+		new GraphicsEx.Octagon(g).FillOctagon(Brushes.Black, 40f, 40, 40, 40);
+		Assert.True(isBlack(bmp, 60, 60));
+		Assert.False(isBlack(bmp, 42, 42));
+		Assert.False(isBlack(bmp, 20, 20));
 	}
 
 	[Fact]

@@ -25,7 +25,7 @@ namespace GraphicsEx
 		/// <param name="width">Width of the Rectangle</param>
 		/// <param name="height">Height of the Rectangle</param>
 		/// <remarks>
-		/// The x, y, width and the height "x" must be the same to fluidly
+		/// The width and the height must be the same to fluidly
 		/// create the octagon shape.  If there different an oval is created.
 		/// </remarks>
 		private void GetPolygonPoints(float x, float y, float width, float height)
@@ -34,29 +34,29 @@ namespace GraphicsEx
 			OctagonPoints = new PointF[8];
 
 			//seek the Octagon points
-			PointF TopRightLow = new PointF((float)(width - x) * 0.2929f, 0);
+			PointF TopRightLow = new PointF(x + width * 0.2929f, y);
 			OctagonPoints[0] = TopRightLow;
 
-			PointF TopRightHigh = new PointF((float)(width - x) * 0.7071f, 0);
+			PointF TopRightHigh = new PointF(x + width * 0.7071f, y);
 			OctagonPoints[1] = TopRightHigh;
 
-			PointF RightTopLow = new PointF((float)(x + width), (float)(height - y) * 0.2929f);
+			PointF RightTopLow = new PointF((float)(x + width), y + height * 0.2929f);
 			OctagonPoints[2] = RightTopLow;
 
-			PointF RightTopHigh = new PointF(x+width, (float)(height - y) * 0.7071f);
+			PointF RightTopHigh = new PointF(x+width, y + height * 0.7071f);
 			OctagonPoints[3] = RightTopHigh;
 
-			PointF BottomRightHigh = new PointF((float)(width - x) * 0.7071f, 
+			PointF BottomRightHigh = new PointF(x + width * 0.7071f, 
 				y+height);
 			OctagonPoints[4] = BottomRightHigh;
 
-			PointF BottomRightLow = new PointF((float)(width - x) * 0.2929f, y+height);
+			PointF BottomRightLow = new PointF(x + width * 0.2929f, y+height);
 			OctagonPoints[5] = BottomRightLow;
 
-			PointF LeftBottomHigh = new PointF(x , (float)(height - y) * 0.7071f);
+			PointF LeftBottomHigh = new PointF(x , y + height * 0.7071f);
 			OctagonPoints[6] = LeftBottomHigh;
 			
-			PointF LeftBottomLow = new PointF(x , (float)(height - y) * 0.2929f);
+			PointF LeftBottomLow = new PointF(x , y + height * 0.2929f);
 			OctagonPoints[7] = LeftBottomLow;
 
 			return;
