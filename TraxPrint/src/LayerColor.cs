@@ -26,8 +26,7 @@ namespace TraxPrint
 		/// </remarks>
 		public static Color GetLayerColor(int idx)
 		{
-			Color tempColor = layerColors[idx];
-			return tempColor;
+			return layerColors[idx];
 		}
 	}
 }

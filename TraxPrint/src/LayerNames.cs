@@ -30,8 +30,7 @@ namespace TraxPrint
 		/// </returns>
 		public static string GetLayerName(int idx)
 		{
-			string tempString = layerNames[idx] ;
-			return tempString;
+			return layerNames[idx];
 		}
 	}
 }

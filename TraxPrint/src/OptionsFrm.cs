@@ -355,11 +355,10 @@ namespace TraxPrint
 		/// </remarks>
 		private void OptionsFrm_Load(object sender, System.EventArgs e)
 		{
-			decimal value = System.Convert.ToDecimal(boardMargin);
 			//set the window values
 
 			//set the Graphic Borders
-			marginNumericUpDown.Value = value;
+			marginNumericUpDown.Value = System.Convert.ToDecimal(boardMargin);
 			zeroRefCheckBox.Checked = useZeroReference; 
 
 			//set the layer options
@@ -394,8 +393,7 @@ namespace TraxPrint
 		/// </remarks>
 		private void marginNumericUpDown_ValueChanged(object sender, System.EventArgs e)
 		{
-			decimal tempValue = marginNumericUpDown.Value;
-			boardMargin = System.Convert.ToSingle(tempValue);
+			boardMargin = System.Convert.ToSingle(marginNumericUpDown.Value);
 		}
 			
 		/// <summary>

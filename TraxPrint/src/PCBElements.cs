@@ -117,8 +117,7 @@ namespace TraxPrint
 		{
 			get 
 			{
-				PCBLayers tempValue=layer;
-				return tempValue;
+				return layer;
 			}
 		}
 
@@ -148,8 +147,7 @@ namespace TraxPrint
 		{
 			get
 			{
-				PCBOutputMode tempValue = m_colorMode;
-				return tempValue;
+				return m_colorMode;
 			}
 			set
 			{
@@ -170,8 +168,7 @@ namespace TraxPrint
 		{
 			get
 			{
-				float tempValue = m_zoomSize;
-				return tempValue;
+				return m_zoomSize;
 			}
 			set
 			{
@@ -196,8 +193,7 @@ namespace TraxPrint
 			}
 			get
 			{
-				PCBView tempValue = m_view;
-				return tempValue;
+				return m_view;
 			}
 		}
 
@@ -209,8 +205,7 @@ namespace TraxPrint
 			}
 			get
 			{
-				PointF m_printOffsetTemp = m_printOffset;
-				return m_printOffsetTemp;
+				return m_printOffset;
 			}
 		}
 

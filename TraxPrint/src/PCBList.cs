@@ -35,13 +35,9 @@ namespace TraxPrint
             PCBView view, PCBOutputMode colorMode,
             PCBLayers layer, float zoom, PointF offset)
         {
-            PCBElements element = null;
             PCBLayers elementLayer;
-            LinkedList<PCBElements> tmpList = null;
 
-            tmpList = this.pcbElements;
-            foreach (PCBElements current in tmpList) {
-                element = current;
+            foreach (PCBElements element in pcbElements) {
                 elementLayer = element.Layer;
                 if (((elementLayer) == PCBLayers.MultiLayer && (layer == PCBLayers.TopLayer)) ||
                     (elementLayer == PCBLayers.MultiLayer && layer == PCBLayers.BottomLayer) ||
@@ -61,13 +57,9 @@ namespace TraxPrint
 
         public void DrawCheckPlot(Graphics g, SizeF boardSize, PCBLayers[] cpLayers, float zoom, PointF offset)
         {
-            PCBElements element = null;
             PCBLayers elementLayer;
-            LinkedList<PCBElements> tmpList = null;
 
-            tmpList = this.pcbElements;
-            foreach (PCBElements current in tmpList) {
-                element = current;
+            foreach (PCBElements element in pcbElements) {
                 elementLayer = element.Layer;
                 if ((elementLayer == PCBLayers.MultiLayer && cpLayers[1] == PCBLayers.TopLayer) ||
                     (elementLayer == PCBLayers.MultiLayer && cpLayers[1] == PCBLayers.BottomLayer) ||
@@ -81,9 +73,7 @@ namespace TraxPrint
                     element.DrawElement(g, boardSize);
                 }
             }
-            LinkedList<PCBElements> tmp_elements = this.pcbElements;
-            foreach (PCBElements current in tmp_elements) {
-                element = current;
+            foreach (PCBElements element in pcbElements) {
                 elementLayer = element.Layer;
                 if (elementLayer == cpLayers[0])
                 {
