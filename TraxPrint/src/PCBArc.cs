@@ -13,10 +13,10 @@ namespace TraxPrint
 
 		public PCBArc(float[] elementData) : base()
 		{
-			radius = (float)(elementData[2] / 1000);
-			startPoint = new PointF((float)(elementData[0] / 1000), (float)(elementData[1] / 1000));
+			radius = elementData[2] / 1000;
+			startPoint = new PointF(elementData[0] / 1000, elementData[1] / 1000);
 			arc = Convert.ToInt16(elementData[3]);
-			penWidth = (float)(elementData[4] / 1000);
+			penWidth = elementData[4] / 1000;
 			layer = (PCBLayers)(Convert.ToInt32(elementData[5]) - 1);
 			setDrawColor();
 		}
@@ -29,11 +29,11 @@ namespace TraxPrint
 		public override void DrawElement(Graphics g, SizeF boardSize)
 		{
 			if (m_view == PCBView.FromBottom) {
-				startDrawPoint.X = (float)(boardSize.Width - (startPoint.X + radius));
+				startDrawPoint.X = boardSize.Width - (startPoint.X + radius);
 			} else {
-				startDrawPoint.X = (float)(startPoint.X - radius);
+				startDrawPoint.X = startPoint.X - radius;
 			}
-			startDrawPoint.Y = (float)(boardSize.Height - (startPoint.Y + radius));
+			startDrawPoint.Y = boardSize.Height - (startPoint.Y + radius);
 
 			float startAngle = 0, sweepAngle = 0;
 			float dpiX = g.DpiX;
@@ -47,9 +47,9 @@ namespace TraxPrint
 				arcMirrored = false;
 			}
 
-			float xPointStart = (float)((startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX);
-			float yPointStart = (float)((startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY);
-			float xRadius = (float)(radius * 2 * m_zoomSize * dpiX);
+			float xPointStart = (startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX;
+			float yPointStart = (startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY;
+			float xRadius = radius * 2 * m_zoomSize * dpiX;
 
 			switch (arc) {
 				case 1:
@@ -150,7 +150,7 @@ namespace TraxPrint
 					break;
 			}
 
-			Pen arcPen = new Pen(elementColor, (float)(penWidth * dpiX * m_zoomSize));
+			Pen arcPen = new Pen(elementColor, penWidth * dpiX * m_zoomSize);
 
 			g.TranslateTransform(xPointStart, yPointStart);
 				g.DrawArc(arcPen, 0, 0, xRadius, xRadius, startAngle, sweepAngle);

@@ -15,9 +15,9 @@ namespace TraxPrint
 
 		public PCBFill(float[] elementData) : base()
 		{
-			startPoint = new PointF((float)(elementData[0] / 1000), (float)(elementData[1] / 1000));
-			width = (float)((elementData[2] - elementData[0]) / 1000);
-			height = (float)((elementData[3] - elementData[1]) / 1000);
+			startPoint = new PointF(elementData[0] / 1000, elementData[1] / 1000);
+			width = (elementData[2] - elementData[0]) / 1000;
+			height = (elementData[3] - elementData[1]) / 1000;
 			layer = (PCBLayers)(Convert.ToInt32(elementData[4]) - 1);
 			setDrawColor();
 		}
@@ -39,10 +39,10 @@ namespace TraxPrint
 			float dpiX = g.DpiX;
 			float dpiY = g.DpiY;
 
-			float xPoint = (float)((startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX);
-			float yPoint = (float)((startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY);
-			float fWidth = (float)(width * m_zoomSize * dpiX);
-			float fHeight = (float)(height * m_zoomSize * dpiY);
+			float xPoint = (startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX;
+			float yPoint = (startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY;
+			float fWidth = width * m_zoomSize * dpiX;
+			float fHeight = height * m_zoomSize * dpiY;
 
 			g.TranslateTransform(xPoint, yPoint);
 			g.FillRectangle(new SolidBrush(elementColor), 0, 0, fWidth, fHeight);

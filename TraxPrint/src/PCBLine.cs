@@ -13,9 +13,9 @@ namespace TraxPrint
 
 		public PCBLine(float[] elementData) : base()
 		{
-			startPoint = new PointF((float)(elementData[0] / 1000), (float)(elementData[1] / 1000));
-			endPoint = new PointF((float)(elementData[2] / 1000), (float)(elementData[3] / 1000));
-			penWidth = (float)(elementData[4] / 1000);
+			startPoint = new PointF(elementData[0] / 1000, elementData[1] / 1000);
+			endPoint = new PointF(elementData[2] / 1000, elementData[3] / 1000);
+			penWidth = elementData[4] / 1000;
 			layer = (PCBLayers)(Convert.ToInt32(elementData[5]) - 1);
 			setDrawColor();
 		}
@@ -28,29 +28,29 @@ namespace TraxPrint
 		public override void DrawElement(Graphics g, SizeF boardSize)
 		{
 			if (m_view == PCBView.FromBottom) {
-				startDrawPoint.X = (float)(boardSize.Width - startPoint.X);
+				startDrawPoint.X = boardSize.Width - startPoint.X;
 			} else {
-				startDrawPoint.X = (float)startPoint.X;
+				startDrawPoint.X = startPoint.X;
 			}
-			startDrawPoint.Y = (float)(boardSize.Height - startPoint.Y);
+			startDrawPoint.Y = boardSize.Height - startPoint.Y;
 
 			PointF drawEndPoint = new PointF();
 			if (m_view == PCBView.FromBottom) {
-				drawEndPoint.X = (float)(boardSize.Width - endPoint.X - startDrawPoint.X);
+				drawEndPoint.X = boardSize.Width - endPoint.X - startDrawPoint.X;
 			} else {
-				drawEndPoint.X = (float)(endPoint.X - startDrawPoint.X);
+				drawEndPoint.X = endPoint.X - startDrawPoint.X;
 			}
-			drawEndPoint.Y = (float)(boardSize.Height - endPoint.Y - startDrawPoint.Y);
+			drawEndPoint.Y = boardSize.Height - endPoint.Y - startDrawPoint.Y;
 
 			float dpiX = g.DpiX;
 			float dpiY = g.DpiY;
 
-			float xPoint = (float)((startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX);
-			float yPoint = (float)((startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY);
-			float xDrawEnd = (float)(drawEndPoint.X * m_zoomSize * dpiX);
-			float yDrawEnd = (float)(drawEndPoint.Y * m_zoomSize * dpiY);
+			float xPoint = (startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX;
+			float yPoint = (startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY;
+			float xDrawEnd = drawEndPoint.X * m_zoomSize * dpiX;
+			float yDrawEnd = drawEndPoint.Y * m_zoomSize * dpiY;
 
-			Pen linePen = new Pen(elementColor, (float)(penWidth * dpiX * m_zoomSize));
+			Pen linePen = new Pen(elementColor, penWidth * dpiX * m_zoomSize);
 			linePen.StartCap = LineCap.Square;
 			linePen.EndCap = LineCap.Square;
 

@@ -16,11 +16,11 @@ namespace TraxPrint
 
 		public PCBPad(float[] elementData) : base()
 		{
-			width = (float)(elementData[2] / 1000);
-			height = (float)(elementData[3] / 1000);
-			startPoint = new PointF((float)(elementData[0] / 1000), (float)(elementData[1] / 1000));
+			width = elementData[2] / 1000;
+			height = elementData[3] / 1000;
+			startPoint = new PointF(elementData[0] / 1000, elementData[1] / 1000);
 			padShape = Convert.ToInt16(elementData[4]);
-			holeSize = (float)(elementData[5] / 1000);
+			holeSize = elementData[5] / 1000;
 
 			relief_Width = width + 0.016f;
 			relief_Height = height + 0.016f;
@@ -50,17 +50,17 @@ namespace TraxPrint
 				(padConnection == PadConnection.ReliefToPower || padConnection == PadConnection.None) && m_currentLayer == PCBLayers.PowerPlane) {
 
 				if (m_view == PCBView.FromBottom) {
-					startDrawPoint.X = (float)(boardSize.Width - (startPoint.X + relief_Width / 2));
+					startDrawPoint.X = boardSize.Width - (startPoint.X + relief_Width / 2);
 				} else {
-					startDrawPoint.X = (float)(startPoint.X - relief_Width / 2);
+					startDrawPoint.X = startPoint.X - relief_Width / 2;
 				}
-				startDrawPoint.Y = (float)(boardSize.Height - (startPoint.Y + relief_Height / 2));
+				startDrawPoint.Y = boardSize.Height - (startPoint.Y + relief_Height / 2);
 
-				float reliefX = (float)((startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX);
-				float reliefY = (float)((startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY);
+				float reliefX = (startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX;
+				float reliefY = (startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY;
 
-				float reliefWidth = (float)(relief_Width * m_zoomSize * dpiX);
-				float reliefHeight = (float)(relief_Height * m_zoomSize * dpiY);
+				float reliefWidth = relief_Width * m_zoomSize * dpiX;
+				float reliefHeight = relief_Height * m_zoomSize * dpiY;
 
 				g.TranslateTransform(reliefX, reliefY);
 					drawPad(g, holeColor, reliefWidth, reliefHeight);
@@ -74,17 +74,17 @@ namespace TraxPrint
 
 			//Obliczenie pozycji i rysowanie pada
 			if (m_view == PCBView.FromBottom) {
-				startDrawPoint.X = (float)(boardSize.Width - (startPoint.X + width / 2));
+				startDrawPoint.X = boardSize.Width - (startPoint.X + width / 2);
 			} else {
-				startDrawPoint.X = (float)(startPoint.X - width / 2);
+				startDrawPoint.X = startPoint.X - width / 2;
 			}
-			startDrawPoint.Y = (float)(boardSize.Height - (startPoint.Y + height / 2));
+			startDrawPoint.Y = boardSize.Height - (startPoint.Y + height / 2);
 
-			float xPoint = (float)((startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX);
-			float yPoint = (float)((startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY);
+			float xPoint = (startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX;
+			float yPoint = (startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY;
 
-			float fWidth = (float)(width * m_zoomSize * dpiX);
-			float fHeight = (float)(height * m_zoomSize * dpiY);
+			float fWidth = width * m_zoomSize * dpiX;
+			float fHeight = height * m_zoomSize * dpiY;
 
 			g.TranslateTransform(xPoint, yPoint);
 				drawPad(g, elementColor, fWidth, fHeight);
@@ -93,15 +93,15 @@ namespace TraxPrint
 			//Obliczenie pozycji i rysowanie otworu
 			if (holeSize > 0) {
 				if (m_view == PCBView.FromBottom) {
-					startDrawPoint.X = (float)(boardSize.Width - (startPoint.X + holeSize / 2));
+					startDrawPoint.X = boardSize.Width - (startPoint.X + holeSize / 2);
 				} else {
-					startDrawPoint.X = (float)(startPoint.X - holeSize / 2);
+					startDrawPoint.X = startPoint.X - holeSize / 2;
 				}
-				startDrawPoint.Y = (float)(boardSize.Height - (startPoint.Y + holeSize / 2));
+				startDrawPoint.Y = boardSize.Height - (startPoint.Y + holeSize / 2);
 
-				xPoint = (float)((startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX);
-				yPoint = (float)((startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY);
-				float fHoleSize = (float)(holeSize * dpiY * m_zoomSize);
+				xPoint = (startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX;
+				yPoint = (startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY;
+				float fHoleSize = holeSize * dpiY * m_zoomSize;
 
 				g.TranslateTransform(xPoint, yPoint);
 					g.FillEllipse(new SolidBrush(holeColor), 0, 0, fHoleSize, fHoleSize);
@@ -128,12 +128,12 @@ namespace TraxPrint
 				case 3:
 					octagon = new GraphicsEx.Octagon(g);
 					octagon.FillOctagon(new SolidBrush(color), 0, 0, width, height);
-					((IDisposable)octagon).Dispose();
+					octagon.Dispose();
 					break;
 				case 4:
 					roundRect = new GraphicsEx.RoundRectangle(g);
 					roundRect.FillRoundRectangle(new SolidBrush(color), 0, 0, width, height, Math.Min(width / 2, height / 2));
-					((IDisposable)roundRect).Dispose();
+					roundRect.Dispose();
 					break;
 				default:
 					g.FillEllipse(new SolidBrush(color), 0, 0, width, height);

@@ -16,8 +16,8 @@ namespace TraxPrint
 
 		public PCBText(float[] elementData, string pcbText) : base()
 		{
-			height = (float)((elementData[2] + elementData[2] / 3) / 1000);
-			startPoint = new PointF((float)(elementData[0] / 1000), (float)(elementData[1] / 1000));
+			height = (elementData[2] + elementData[2] / 3) / 1000;
+			startPoint = new PointF(elementData[0] / 1000, elementData[1] / 1000);
 			textWidth = elementData[4];
 			layer = (PCBLayers)Convert.ToInt32(elementData[5] - 1);
 			rotation = Convert.ToInt16(elementData[3]);
@@ -37,11 +37,11 @@ namespace TraxPrint
 			short rotationT;
 
 			if (m_view == PCBView.FromBottom) {
-				startDrawPoint.X = (float)(boardSize.Width - startPoint.X);
+				startDrawPoint.X = boardSize.Width - startPoint.X;
 			} else {
-				startDrawPoint.X = (float)startPoint.X;
+				startDrawPoint.X = startPoint.X;
 			}
-			startDrawPoint.Y = (float)(boardSize.Height - (startPoint.Y + height));
+			startDrawPoint.Y = boardSize.Height - (startPoint.Y + height);
 			rotationT = rotation;
 
 			if (m_view == PCBView.FromBottom) {
@@ -55,11 +55,11 @@ namespace TraxPrint
 			float dpiX = g.DpiX;
 			float dpiY = g.DpiY;
 
-			float xPoint = (float)((startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX);
-			float yPoint = (float)((startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY);
+			float xPoint = (startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX;
+			float yPoint = (startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY;
 
-			float fTextWidth = (float)(textWidth * m_zoomSize);
-			float fHeight = (float)(height * m_zoomSize * dpiY);
+			float fTextWidth = textWidth * m_zoomSize;
+			float fHeight = height * m_zoomSize * dpiY;
 
 			FontStyle textFontStyle;
 			if (fTextWidth > 15) {
@@ -68,7 +68,7 @@ namespace TraxPrint
 				textFontStyle = FontStyle.Regular;
 			}
 
-			font = new Font("Arial", (float)(height * m_zoomSize * 72), textFontStyle);
+			font = new Font("Arial", height * m_zoomSize * 72, textFontStyle);
 
 			SizeF textSize = g.MeasureString(text, font);
 

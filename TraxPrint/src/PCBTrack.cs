@@ -30,18 +30,18 @@ namespace TraxPrint
 		/// </remarks>
 		public PCBTrack(float[] elementData)
 		{
-			m_zoomSize = (float) 1.0;
+			m_zoomSize = 1.0f;
 			m_colorMode =  PCBOutputMode.Positive;
 			m_view =  PCBView.FromTop;
 			
 			m_printOffset = new PointF(0,0);
 
 			//read the data form the array
-			startPoint = new PointF((float) elementData[0]/1000, 
-				(float) elementData[1]/1000);
-			endPoint = new PointF((float) elementData[2]/1000, 
-				(float) elementData[3]/1000);
-			penWidth = (float) elementData[4]/1000;
+			startPoint = new PointF(elementData[0]/1000, 
+				elementData[1]/1000);
+			endPoint = new PointF(elementData[2]/1000, 
+				elementData[3]/1000);
+			penWidth = elementData[4]/1000;
 
 			//the -1 is added to match the C-Language standard of array pointers 
 			//starting at "0" versus 1.
@@ -94,15 +94,15 @@ namespace TraxPrint
 				float scaleX = g.DpiX;
 				float scaleY = g.DpiY;
 
-				float transX = (float) ((startDrawPoint.X * m_zoomSize + m_printOffset.X) * scaleX) ;
-				float transY = (float) ((startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * scaleY);
+				float transX = (startDrawPoint.X * m_zoomSize + m_printOffset.X) * scaleX;
+				float transY = (startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * scaleY;
 
-				float inchX = (float) (offsetVector.X * m_zoomSize * scaleX);
-				float inchY = (float) (offsetVector.Y * m_zoomSize  * scaleY);
+				float inchX = offsetVector.X * m_zoomSize * scaleX;
+				float inchY = offsetVector.Y * m_zoomSize  * scaleY;
 
 				//draw the line
 				//create the pen tool and scale the pen width
-				penTool = new Pen (elementColor, (float) (penWidth * scaleX * m_zoomSize));
+				penTool = new Pen (elementColor, penWidth * scaleX * m_zoomSize);
 		
 				penTool.StartCap = LineCap.Round;
 				penTool.EndCap = LineCap.Round;

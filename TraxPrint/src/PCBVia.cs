@@ -14,10 +14,10 @@ namespace TraxPrint
 
 		public PCBVia(float[] elementData) : base()
 		{
-			width = Convert.ToSingle((float)(elementData[2] / 1000));
+			width = elementData[2] / 1000;
 			height = width;
-			startPoint = new PointF((float)(elementData[0] / 1000), (float)(elementData[1] / 1000));
-			holeSize = (float)(elementData[3] / 1000);
+			startPoint = new PointF(elementData[0] / 1000, elementData[1] / 1000);
+			holeSize = elementData[3] / 1000;
 			layer = PCBLayers.MultiLayer;
 			setDrawColor();
 		}
@@ -31,20 +31,20 @@ namespace TraxPrint
 		{
 			//Obliczenie pozycji i rysowanie pada
 			if (m_view == PCBView.FromBottom) {
-				startDrawPoint.X = (float)(boardSize.Width - (startPoint.X + width / 2));
+				startDrawPoint.X = boardSize.Width - (startPoint.X + width / 2);
 			} else {
-				startDrawPoint.X = (float)(startPoint.X - width / 2);
+				startDrawPoint.X = startPoint.X - width / 2;
 			}
-			startDrawPoint.Y = (float)(boardSize.Height - (startPoint.Y + height / 2));
+			startDrawPoint.Y = boardSize.Height - (startPoint.Y + height / 2);
 
 			float dpiX = g.DpiX;
 			float dpiY = g.DpiY;
 
-			float xPoint = (float)((startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX);
-			float yPoint = (float)((startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY);
+			float xPoint = (startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX;
+			float yPoint = (startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY;
 
-			float fWidth = (float)(width * m_zoomSize * dpiX);
-			float fHeight = (float)(height * m_zoomSize * dpiY);
+			float fWidth = width * m_zoomSize * dpiX;
+			float fHeight = height * m_zoomSize * dpiY;
 
 			g.TranslateTransform(xPoint, yPoint);
 				g.FillEllipse(new SolidBrush(elementColor), 0, 0, fWidth, fHeight);
@@ -52,15 +52,15 @@ namespace TraxPrint
 
 			//Obliczenie pozycji i rysowanie otworu
 			if (m_view == PCBView.FromBottom) {
-				startDrawPoint.X = (float)(boardSize.Width - (startPoint.X + holeSize / 2));
+				startDrawPoint.X = boardSize.Width - (startPoint.X + holeSize / 2);
 			} else {
-				startDrawPoint.X = (float)(startPoint.X - holeSize / 2);
+				startDrawPoint.X = startPoint.X - holeSize / 2;
 			}
-			startDrawPoint.Y = (float)(boardSize.Height - (startPoint.Y + holeSize / 2));
+			startDrawPoint.Y = boardSize.Height - (startPoint.Y + holeSize / 2);
 
-			xPoint = (float)((startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX);
-			yPoint = (float)((startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY);
-			float fHoleSize = (float)(holeSize * dpiY * m_zoomSize);
+			xPoint = (startDrawPoint.X * m_zoomSize + m_printOffset.X) * dpiX;
+			yPoint = (startDrawPoint.Y * m_zoomSize + m_printOffset.Y) * dpiY;
+			float fHoleSize = holeSize * dpiY * m_zoomSize;
 
 			g.TranslateTransform(xPoint, yPoint);
 				g.FillEllipse(new SolidBrush(holeColor), 0, 0, fHoleSize, fHoleSize);

@@ -40,7 +40,7 @@ namespace GraphicsEx
 			PointF TopRightHigh = new PointF(x + width * 0.7071f, y);
 			OctagonPoints[1] = TopRightHigh;
 
-			PointF RightTopLow = new PointF((float)(x + width), y + height * 0.2929f);
+			PointF RightTopLow = new PointF(x + width, y + height * 0.2929f);
 			OctagonPoints[2] = RightTopLow;
 
 			PointF RightTopHigh = new PointF(x+width, y + height * 0.7071f);
