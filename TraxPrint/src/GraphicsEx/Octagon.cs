@@ -209,7 +209,7 @@ namespace GraphicsEx
 		/// Dispose of all the native resources in the class
 		/// </summary>
 		/// <param name="disposing">is Disposing</param>
-		protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing) 
 				clean_up();
